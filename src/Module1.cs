@@ -10,7 +10,7 @@ namespace KillVBADialog
     internal sealed class Module1
     {
         [STAThread]
-        public static void main(string[] sArgs)
+        public static void Main(string[] sArgs)
         {
             ProjectData.ClearProjectError();
             try
