@@ -6,7 +6,7 @@ using System.Threading;
 
 namespace KillVBADialog
 {
-    [Microsoft.VisualBasic.CompilerServices.StandardModule]
+    [StandardModule]
     internal sealed class Module1
     {
         [STAThread]
